@@ -1,4 +1,5 @@
 using AtlasUpdater;
+using HDDLED.Properties;
 
 namespace HDDLED
 {
@@ -12,7 +13,7 @@ namespace HDDLED
             AutoUpdater.LetUserSelectRemindLater = false;
             AutoUpdater.RemindLaterTimeSpan = RemindLaterFormat.Days;
             AutoUpdater.RemindLaterAt = 2;
-            AutoUpdater.Start("https://updates.example/static/resources/updates/HDDLed.xml");
+            AutoUpdater.Start(Settings.Default.updateFeed);
         }
     }
 }

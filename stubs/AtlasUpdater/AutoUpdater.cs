@@ -1,0 +1,44 @@
+// Stand-in for AtlasUpdater, the maker's updater library, which no registry serves. It holds only what
+// HDDLED's Update calls: Start reads the feed <item><version/><url/></item> and, when its version is newer
+// than the calling assembly's and OpenDownloadPage is set, opens the url. The maker's dialog is not rebuilt.
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Xml.Linq;
+
+namespace AtlasUpdater
+{
+    public enum RemindLaterFormat { Minutes, Hours, Days }
+
+    public static class AutoUpdater
+    {
+        public static bool OpenDownloadPage { get; set; }
+
+        public static bool ShowSkipButton { get; set; }
+
+        public static bool ShowRemindLaterButton { get; set; }
+
+        public static bool LetUserSelectRemindLater { get; set; }
+
+        public static RemindLaterFormat RemindLaterTimeSpan { get; set; }
+
+        public static int RemindLaterAt { get; set; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void Start(string appCast)
+        {
+            var installed = Assembly.GetCallingAssembly().GetName().Version;
+            try
+            {
+                var item = XElement.Load(appCast);
+                if (OpenDownloadPage && new Version((string)item.Element("version")) > installed)
+                    Process.Start((string)item.Element("url"));
+            }
+            catch (Exception)
+            {
+                // An unreachable or malformed feed is no update.
+            }
+        }
+    }
+}
