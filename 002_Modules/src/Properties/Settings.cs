@@ -6,18 +6,10 @@ namespace HDDLED.Properties
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
 
-        [UserScopedSetting, DefaultSettingValue("Dark")]
-        public string theme
-        {
-            get { return (string)this["theme"]; }
-            set { this["theme"] = value; }
-        }
+        [ApplicationScopedSetting, DefaultSettingValue("Dark")]
+        public string theme => (string)this["theme"];
 
-        [UserScopedSetting, DefaultSettingValue("https://updates.example/static/resources/updates/HDDLed.xml")]
-        public string updateFeed
-        {
-            get { return (string)this["updateFeed"]; }
-            set { this["updateFeed"] = value; }
-        }
+        [ApplicationScopedSetting, DefaultSettingValue("https://updates.example/static/resources/updates/HDDLed.xml")]
+        public string updateFeed => (string)this["updateFeed"];
     }
 }
