@@ -78,6 +78,7 @@ namespace HDDLED
             {
                 BackgroundImage = Properties.Resources.whatsnewbg_light;
                 changelog_label.ForeColor = Color.FromArgb(27, 27, 29);
+                log_information.ForeColor = Color.FromArgb(27, 27, 29);
                 log_information.BackColor = Color.FromArgb(249, 249, 249);
                 
            
