@@ -32,8 +32,14 @@ namespace AtlasUpdater
             try
             {
                 var item = XElement.Load(appCast);
-                if (OpenDownloadPage && new Version((string)item.Element("version")) > installed)
-                    Process.Start((string)item.Element("url"));
+                string url = (string)item.Element("url");
+                if (!OpenDownloadPage || new Version((string)item.Element("version")) <= installed)
+                    return;
+                // Mono's shell execute does not reach xdg-open, so the handler is called by name there.
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start("xdg-open", "\"" + url + "\"");
+                else
+                    Process.Start(url);
             }
             catch (Exception)
             {
