@@ -93,7 +93,7 @@ namespace System.Management
             switch (type)
             {
                 case "boolean": return bool.Parse(text);
-                case "uint8[]": return text.Split(new[] { ' ', ',', '\n', '\r', '\t' }, StringSplitOptions.RemoveEmptyEntries).Select(byte.Parse).ToArray();
+                case "uint8[]": return text.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(byte.Parse).ToArray();
                 default: return text;
             }
         }
