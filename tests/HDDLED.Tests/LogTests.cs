@@ -36,13 +36,13 @@ namespace HDDLED.Tests
         }
 
         [Fact]
-        public void DraggingAndScrollingCallUser32WithoutError()
+        public void DraggingScrollingAndCopyingNothingRaiseNoError()
         {
             using (var log = new Log())
             {
                 log.Show();
                 var click = new MouseEventArgs(MouseButtons.Left, 1, 10, 10, -120);
-                foreach (string handler in new[] { "Log_MouseDown", "Log_information_MouseWheel" })
+                foreach (string handler in new[] { "Log_MouseDown", "Log_information_MouseWheel", "CopyToolStripMenuItem_Click" })
                     typeof(Log).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(log, new object[] { log, click });
             }
         }

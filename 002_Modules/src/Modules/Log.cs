@@ -148,7 +148,8 @@ namespace HDDLED
         private void CopyToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Copy Unicode format
-            Clipboard.SetText(log_information.SelectedText, TextDataFormat.UnicodeText);
+            if (log_information.SelectedText.Length > 0)
+                Clipboard.SetText(log_information.SelectedText, TextDataFormat.UnicodeText);
         }
 
         private void Log_information_MouseWheel(object sender, MouseEventArgs e)
