@@ -12,7 +12,7 @@ namespace SmartHDD
         {
             Console.BackgroundColor = backgroundColor;
             Console.ForegroundColor = foregroundColor;
-            Console.WriteLine(value.PadRight(Console.WindowWidth - 1));
+            Console.WriteLine(Console.IsOutputRedirected ? value : value.PadRight(Console.WindowWidth - 1));
             Console.ResetColor();
         }
 
@@ -32,7 +32,8 @@ namespace SmartHDD
         public static void Main()
         {
             Console.Title = "Atlas Smart Hard Drive";
-            Console.SetWindowSize(157, 60);
+            if (!Console.IsOutputRedirected)
+                Console.SetWindowSize(Math.Min(157, Console.LargestWindowWidth), Math.Min(60, Console.LargestWindowHeight));
 
             try
             {

@@ -10,7 +10,7 @@ namespace HDDLED
 
         public string InstanceName { get; set; }
 
-        public bool IsOK { get; set; }
+        public bool IsOK { get; set; } = true;
 
         public string Model { get; set; }
 
