@@ -37,12 +37,12 @@ namespace SmartHDD
 
             try
             {
-                var hDDList = new List<HDD>();
-                var mOS = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
+                var drives = new List<HDD>();
+                var diskDriveSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_DiskDrive");
                 
-                foreach (ManagementObject mo in mOS.Get())
+                foreach (ManagementObject mo in diskDriveSearcher.Get())
                 {
-                    var hDD = new HDD
+                    var drive = new HDD
                     {
                         Model = mo["Model"].ToString().Trim(),
                         Type = mo["InterfaceType"].ToString().Trim(),
@@ -50,62 +50,62 @@ namespace SmartHDD
                         InstanceName = mo["PNPDeviceID"].ToString().Trim()
                     };
 
-                    hDDList.Add(hDD);
+                    drives.Add(drive);
                 }
                 
-                var bD = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
+                var physicalMediaSearcher = new ManagementObjectSearcher("SELECT * FROM Win32_PhysicalMedia");
                 
-                foreach (ManagementObject mo in bD.Get())
+                foreach (ManagementObject mo in physicalMediaSearcher.Get())
                 {
                     string tag = mo["Tag"].ToString().Trim();
-                    var drive = hDDList.FirstOrDefault(d => d.DeviceId.Equals(tag, StringComparison.InvariantCultureIgnoreCase));
+                    var drive = drives.FirstOrDefault(d => d.DeviceId.Equals(tag, StringComparison.InvariantCultureIgnoreCase));
 
                     if (drive != null)
                         drive.Serial = mo["SerialNumber"] == null ? "None" : mo["SerialNumber"].ToString().Trim();
                 }
                     
-                var mOS2 = new ManagementObjectSearcher("Select * from Win32_DiskDrive");
+                var wmiSearcher = new ManagementObjectSearcher("Select * from Win32_DiskDrive");
                 
-                mOS2.Scope = new ManagementScope(@"\root\wmi");
-                mOS2.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictStatus");
+                wmiSearcher.Scope = new ManagementScope(@"\root\wmi");
+                wmiSearcher.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictStatus");
                 
-                foreach (ManagementObject mo in mOS2.Get())
+                foreach (ManagementObject mo in wmiSearcher.Get())
                 {
                     string instanceName = mo["InstanceName"].ToString().Trim();
-                    var drive = hDDList.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
+                    var drive = drives.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
 
                     if (drive != null)
                         drive.IsOK = !(bool)mo.Properties["PredictFailure"].Value;
                 }
                 
-                mOS2.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictData");
+                wmiSearcher.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictData");
                 
-                foreach (ManagementObject mo in mOS2.Get())
+                foreach (ManagementObject mo in wmiSearcher.Get())
                 {
                     string instanceName = mo["InstanceName"].ToString().Trim();
-                    var drive = hDDList.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
+                    var drive = drives.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
 
                     if (drive != null)
                     {
-                        var vS = (byte[])mo.Properties["VendorSpecific"].Value;
+                        var vendorSpecific = (byte[])mo.Properties["VendorSpecific"].Value;
 
                         for (int j = 0; j < 30; j++)
                         {
                             try
                             {
-                                int id = vS[j * 12 + 2];
-                                bool arf = (vS[j * 12 + 4] & 1) == 1;
-                                int cur = vS[j * 12 + 5];
-                                int wor = vS[j * 12 + 6];
-                                int log = BitConverter.ToInt32(vS, j * 12 + 7);
+                                int id = vendorSpecific[j * 12 + 2];
+                                bool failing = (vendorSpecific[j * 12 + 4] & 1) == 1;
+                                int current = vendorSpecific[j * 12 + 5];
+                                int worst = vendorSpecific[j * 12 + 6];
+                                int data = BitConverter.ToInt32(vendorSpecific, j * 12 + 7);
 
                                 if (id == 0)
                                     continue;
 
-                                drive.Attributes[id].Current = cur;
-                                drive.Attributes[id].Worst = wor;
-                                drive.Attributes[id].Data = log;
-                                drive.Attributes[id].IsOK = !arf;
+                                drive.Attributes[id].Current = current;
+                                drive.Attributes[id].Worst = worst;
+                                drive.Attributes[id].Data = data;
+                                drive.Attributes[id].IsOK = !failing;
                             }
                             catch
                             { }
@@ -113,28 +113,28 @@ namespace SmartHDD
                     }
                 }
                     
-                mOS2.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictThresholds");
+                wmiSearcher.Query = new ObjectQuery("Select * from MSStorageDriver_FailurePredictThresholds");
                 
-                foreach (ManagementObject mo in mOS2.Get())
+                foreach (ManagementObject mo in wmiSearcher.Get())
                 {
                     string instanceName = mo["InstanceName"].ToString().Trim();
-                    var drive = hDDList.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
+                    var drive = drives.FirstOrDefault(d => instanceName.StartsWith(d.InstanceName, StringComparison.InvariantCultureIgnoreCase));
 
                     if (drive != null)
                     {
-                        var vS = (byte[])mo.Properties["VendorSpecific"].Value;
+                        var vendorSpecific = (byte[])mo.Properties["VendorSpecific"].Value;
                         
                         for (int j = 0; j < 30; j++)
                         {
                             try
                             {
-                                int id = vS[j * 12 + 2];
-                                int thr = vS[j * 12 + 3];
+                                int id = vendorSpecific[j * 12 + 2];
+                                int threshold = vendorSpecific[j * 12 + 3];
                                 
                                 if (id == 0)
                                     continue;
 
-                                drive.Attributes[id].Threshold = thr;
+                                drive.Attributes[id].Threshold = threshold;
                             }
                             catch
                             { }
@@ -142,21 +142,21 @@ namespace SmartHDD
                     }
                 }
                 
-                string Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion;
+                string version = System.Diagnostics.FileVersionInfo.GetVersionInfo(System.Reflection.Assembly.GetExecutingAssembly().Location).FileVersion;
 
                 WriteFullLine(@"┌──────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────┐", ConsoleColor.DarkRed, ConsoleColor.White);
-                WriteFullLine(@"│ Atlas Smart Hard Drive                                                                                                                 Version " + Version + " │", ConsoleColor.DarkRed, ConsoleColor.White);
+                WriteFullLine(@"│ Atlas Smart Hard Drive                                                                                                                 Version " + version + " │", ConsoleColor.DarkRed, ConsoleColor.White);
                 WriteFullLine(@"└──────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────┘", ConsoleColor.DarkRed, ConsoleColor.White);
                 Console.WriteLine();
                 
-                foreach (var d in hDDList)
+                foreach (var d in drives)
                 {
                     WriteFullLine(@"┌──────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────────┐", ConsoleColor.DarkRed, ConsoleColor.White);
                     WriteFullLine(string.Format("{0, -155}", string.Format(@"│ DRIVE ({0}): " + d.Model + " (S/N: " + d.Serial + ") - " + d.Type, d.IsOK ? "OK" : "BAD")) + @"│", ConsoleColor.DarkRed, ConsoleColor.White);
                     WriteFullLine(@"├──────────────────────────────────────────────────────────────────────────────────────────────┬───────────┬───────────┬───────────┬──────────────┬────────┤", ConsoleColor.DarkRed, ConsoleColor.White);
                     WriteFullLine(@"│ ID                                                                                           │   Current │     Worst │ Threshold │         Data │ Status │", ConsoleColor.DarkRed, ConsoleColor.White);
 
-                    bool b = false;
+                    bool shaded = false;
                     var backgroundColour = ConsoleColor.Black;
 
                     foreach (var a in d.Attributes)
@@ -177,15 +177,15 @@ namespace SmartHDD
                             WritePartial(string.Format("{0, -7}", a.Value.IsOK ? "OK" : ""), backgroundColour, ConsoleColor.White);
                             WritePartial($"│{Environment.NewLine}", ConsoleColor.DarkRed, ConsoleColor.White);
                             
-                            if (b)
+                            if (shaded)
                             {
                                 backgroundColour = ConsoleColor.Black;
-                                b = false;
+                                shaded = false;
                             }
                             else
                             {
                                 backgroundColour = ConsoleColor.DarkRed;
-                                b = true;
+                                shaded = true;
                             }
                         }
                     }
