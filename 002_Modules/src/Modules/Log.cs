@@ -69,12 +69,12 @@ namespace HDDLED
             log_information.SelectAll();
 
             //Set Theme
-            if (Settings.Default.theme == ("Dark") || Settings.Default.theme == ("Black"))
+            if (Settings.Default.theme == "Dark" || Settings.Default.theme == "Black")
             {
                 log_information.SelectionColor = Color.FromArgb(249, 249, 249);
                
             }
-            else if (Settings.Default.theme == ("Light") || Settings.Default.theme == ("White"))
+            else if (Settings.Default.theme == "Light" || Settings.Default.theme == "White")
             {
                 BackgroundImage = Properties.Resources.whatsnewbg_light;
                 changelog_label.ForeColor = Color.FromArgb(27, 27, 29);

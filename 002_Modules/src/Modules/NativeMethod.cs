@@ -5,7 +5,7 @@ namespace HDDLED
 {
     internal class NativeMethod
 	{
-		public static int WM_SHOWME { get; } = NativeMethod.RegisterWindowMessage("WM_SHOWME");
+		public static int WM_SHOWME { get; } = RegisterWindowMessage("WM_SHOWME");
 
 		[DllImport("user32", EntryPoint = "PostMessage")]
 		public static extern bool PostMessage(IntPtr hwnd, int msg, IntPtr wparam, IntPtr lparam);
@@ -14,7 +14,7 @@ namespace HDDLED
 		public static extern int RegisterWindowMessage(string message);
 
 		private const int BROADCAST = 65535;
-		public static int HWND_BROADCAST { get { return NativeMethod.BROADCAST; } }
+		public static int HWND_BROADCAST { get { return BROADCAST; } }
 
 	}
 }
