@@ -1,4 +1,4 @@
-using AtlasUpdater;
+using AutoUpdaterDotNET;
 using HDDLED.Properties;
 
 namespace HDDLED

@@ -1,13 +1,14 @@
-// Stand-in for AtlasUpdater, the maker's updater library, which no registry serves. It holds only what
-// HDDLED's Update calls: Start reads the feed <item><version/><url/></item> and, when its version is newer
-// than the calling assembly's and OpenDownloadPage is set, opens the url. The maker's dialog is not rebuilt.
+// Stand-in for the updater library AutoUpdater.NET (NuGet Autoupdater.NET.Official), which the registry here
+// does not serve. It holds only what HDDLED's Update calls: Start reads the feed <item><version/><url/></item>
+// and, when its version is newer than the calling assembly's and OpenDownloadPage is set, opens the url.
+// The library's update dialog is not rebuilt.
 using System;
 using System.Diagnostics;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Xml.Linq;
 
-namespace AtlasUpdater
+namespace AutoUpdaterDotNET
 {
     public enum RemindLaterFormat { Minutes, Hours, Days }
 
